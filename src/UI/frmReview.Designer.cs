@@ -69,7 +69,6 @@ namespace WelveFen.UI
             this.txtSearch.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.txtSearch.Location = new System.Drawing.Point(247, 5);
             this.txtSearch.Name = "txtSearch";
-            this.txtSearch.PlaceholderText = "Type to filter messages...";
             this.txtSearch.Size = new System.Drawing.Size(743, 27);
             this.txtSearch.TabIndex = 1;
             this.txtSearch.Visible = false;
