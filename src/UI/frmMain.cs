@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Media;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using WelveFen.Data;
 using WelveFen.Models;
@@ -16,6 +18,8 @@ namespace WelveFen.UI
         private readonly AppSettingsModel _settings;
         private readonly string _settingsPath;
         private readonly List<frmReview> _openReviews = new();
+        private readonly ApiClient _api = new ApiClient();
+        private readonly System.Windows.Forms.Timer _pollTimer = new() { Interval = 30000 };
 
         public frmMain(DatabaseService db, AppSettingsModel settings, string settingsPath)
         {
@@ -24,6 +28,42 @@ namespace WelveFen.UI
             _settingsPath = settingsPath;
             InitializeComponent();
             RefreshInboxState();
+
+            Load += frmMain_Load;
+            _pollTimer.Tick += async (s, e) => await FetchMessagesAsync();
+            FormClosed += (s, e) => _pollTimer.Dispose();
+        }
+
+        private async void frmMain_Load(object? sender, EventArgs e)
+        {
+            // Members are fetched once on start: the review headers and the member list read them.
+            var members = await _api.GetMembersAsync(_settings.Code, _settings.AuthKey);
+            if (members?.members != null) _db.SaveMembers(members.members);
+            await FetchMessagesAsync();
+            _pollTimer.Start();
+        }
+
+        /// <summary>
+        /// Receives the messages above LastOID and stores them. A failed call changes nothing and
+        /// is tried again on the next tick.
+        /// </summary>
+        private async Task FetchMessagesAsync()
+        {
+            var response = await _api.GetMessagesAsync(_settings.Code, _settings.AuthKey, _settings.LastOID);
+            if (response?.messages == null || IsDisposed) return;
+
+            _db.SaveMessages(response.messages);
+            _settings.LastOID = response.max_oid;
+            Program.SaveSettings(_settingsPath, _settings);
+
+            if (response.messages.Any(m => string.Equals(m.msgto, _settings.Code, StringComparison.OrdinalIgnoreCase))
+                && UiSettingsService.Load().SoundEnabled)
+            {
+                SystemSounds.Asterisk.Play();
+            }
+
+            RefreshInboxState();
+            foreach (var review in _openReviews) review.RefreshMessages();
         }
 
         /// <summary>
@@ -41,10 +81,10 @@ namespace WelveFen.UI
         /// <summary>
         /// frmReview registers this with frmSend, which calls it after a reply is sent.
         /// </summary>
-        public void OnMessageSentFromSendForm()
+        public async void OnMessageSentFromSendForm()
         {
-            RefreshInboxState();
-            foreach (var review in _openReviews) review.RefreshMessages();
+            // Fetching at once brings the reply into the open reviews.
+            await FetchMessagesAsync();
         }
 
         private void OpenReview(ReviewMode mode)

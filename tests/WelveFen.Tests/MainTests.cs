@@ -42,20 +42,15 @@ namespace WelveFen.Tests
                 FormLayouts = { ["frmReview"] = new[] { 1, 2, 300, 400 } }
             });
             using var main = OpenMain();
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            Ui.Modal(() => Ui.Call(main, "btnOptions_Click", null, EventArgs.Empty), () =>
             {
-                var dlg = Application.OpenForms.OfType<frmOptionsSetup>().FirstOrDefault();
-                if (dlg == null) return;
-                timer.Stop();
+                var dlg = Ui.Open<frmOptionsSetup>();
+                if (dlg == null) return false;
                 Assert.Equal("20", Ui.Get<Label>(dlg, "lblFontSizeValue").Text);
                 Ui.Click(dlg, "btnDefaults");
                 Ui.Click(dlg, "btnSave");
-            };
-            timer.Start();
-
-            Ui.Call(main, "btnOptions_Click", null, EventArgs.Empty);
-            timer.Dispose();
+                return true;
+            });
 
             var saved = UiSettingsService.Load();
             var defaults = new UiSettingsModel();

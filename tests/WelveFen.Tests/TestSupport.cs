@@ -1,4 +1,6 @@
 using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using WelveFen.Data;
@@ -28,8 +30,16 @@ namespace WelveFen.Tests
         protected static MessageModel Msg(long oid, string from, string to, string body = "hello") =>
             new() { oid = oid, msgfrom = from, msgto = to, msg = body, dt = "2026-12-01 10:00:00" };
 
+        private StubServer? _stub;
+
+        /// <summary>
+        /// Starts the server stand-in for this test and points the program's settings at it.
+        /// </summary>
+        protected StubServer StartStub() => _stub = new StubServer();
+
         public void Dispose()
         {
+            _stub?.Dispose();
             foreach (var f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
             try { Directory.Delete(Dir, true); } catch (IOException) { }
         }
@@ -49,6 +59,37 @@ namespace WelveFen.Tests
 
         public static void Click(object form, string button) => Get<Button>(form, button).PerformClick();
 
+        public static T? Open<T>() where T : Form => Application.OpenForms.OfType<T>().FirstOrDefault();
+
+        /// <summary>
+        /// Calls open, which shows a modal dialog, while a timer runs the steps in order; a step
+        /// returns true when done. A step that opens another dialog must do so with BeginInvoke.
+        /// After 20 seconds, or when a step throws, the dialogs are closed and the test fails.
+        /// </summary>
+        public static void Modal(Action open, params Func<bool>[] steps)
+        {
+            int done = 0;
+            bool busy = false;
+            Exception? error = null;
+            var sw = Stopwatch.StartNew();
+            using var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                if (busy) return;
+                busy = true;
+                try { if (done < steps.Length && steps[done]()) done++; }
+                catch (Exception ex) { error ??= ex; }
+                finally { busy = false; }
+                if (error != null || sw.ElapsedMilliseconds > 20000)
+                    foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close();
+            };
+            timer.Start();
+            open();
+            timer.Stop();
+            if (error != null) throw error;
+            Assert.Equal(steps.Length, done);
+        }
+
         public static void Pump(Func<bool> until, int ms = 10000)
         {
             var sw = Stopwatch.StartNew();
@@ -58,6 +99,42 @@ namespace WelveFen.Tests
                 Thread.Sleep(10);
             }
             Assert.True(until(), "timed out waiting for the UI");
+        }
+    }
+
+    /// <summary>
+    /// The server stand-in of stubs/, on a free loopback port.
+    /// </summary>
+    public sealed class StubServer : IDisposable
+    {
+        private readonly Process _process;
+        public readonly int Port;
+
+        public StubServer()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+
+            var dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "stubs", "server.py"))) dir = Path.GetDirectoryName(dir)!;
+            _process = Process.Start(new ProcessStartInfo("python3", $"\"{Path.Combine(dir, "stubs", "server.py")}\" {Port}")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            })!;
+            Assert.StartsWith("listening", _process.StandardOutput.ReadLine());
+            Environment.SetEnvironmentVariable("WELVEFEN_API_URL", $"http://127.0.0.1:{Port}/api");
+            Environment.SetEnvironmentVariable("WELVEFEN_VEHICLE_API_URL", $"http://127.0.0.1:{Port}/cars_api/api");
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("WELVEFEN_API_URL", null);
+            Environment.SetEnvironmentVariable("WELVEFEN_VEHICLE_API_URL", null);
+            _process.Kill();
+            _process.Dispose();
         }
     }
 }

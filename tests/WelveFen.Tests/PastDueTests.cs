@@ -1,0 +1,52 @@
+using System.Windows.Forms;
+using WelveFen.Services;
+using WelveFen.UI;
+using Xunit;
+
+namespace WelveFen.Tests
+{
+    public class PastDueTests : StoreTest
+    {
+        public PastDueTests()
+        {
+            StartStub();
+            Settings.Code = "YARD1";
+            Settings.AuthKey = "yard1-key";
+        }
+
+        private frmPastDues Fill(DateTime invoiceDate)
+        {
+            var form = new frmPastDues(Settings, Db);
+            form.Show();
+            form.SetToCode(" yard2 ");
+            Ui.Get<DateTimePicker>(form, "dtpDate1").Value = invoiceDate;
+            Ui.Get<TextBox>(form, "txtInvoiceNo1").Text = "INV1";
+            Ui.Get<TextBox>(form, "txtPONos1").Text = "PO1";
+            Ui.Get<TextBox>(form, "txtPartDescip1").Text = "Door";
+            Ui.Get<TextBox>(form, "txtOrdered1").Text = "Sam";
+            Ui.Get<TextBox>(form, "txtPrice1").Text = "120";
+            Ui.Get<RichTextBox>(form, "txtComments").Text = "Please pay";
+            return form;
+        }
+
+        private List<string?> NoticesAtPdues() =>
+            Task.Run(() => new ApiClient().GetMessagesAsync("PDUES", "pdues-key", 0)).Result!.messages!
+                .Where(m => m.msgfrom == "YARD1").Select(m => m.msg).ToList();
+
+        [Fact]
+        public void ANoticeArrivesAtPduesAsTheFormsXml()
+        {
+            var date = DateTime.Today.AddDays(-60);
+            var form = Fill(date);
+            Ui.Click(form, "btnSend");
+            Ui.Pump(() => form.IsDisposed);
+
+            Assert.Equal(new[]
+            {
+                "<PastDue><Item1><YardCode>YARD2 </YardCode><TransactionDate>" + date.ToString("MM/dd/yyyy") + " </TransactionDate>" +
+                "<InvoiceNumber>INV1</InvoiceNumber><PoNumber>PO1</PoNumber><PartDescription>Door</PartDescription>" +
+                "<OrderBy>Sam</OrderBy><Price>120</Price><Comment>Please pay</Comment></Item1></PastDue>"
+            }, NoticesAtPdues());
+        }
+    }
+}
