@@ -4,7 +4,8 @@
 It serves, on 127.0.0.1 and the port given on the command line (default 5080):
   /api/...            the messaging server (messages.php, members.php, send.php),
                       with its state in memory, seeded from messaging.json;
-  /cars_api/api/...   the vehicle lookup API, filtering the table in vehicles.json.
+  /cars_api/api/...   the vehicle lookup API, filtering the table in vehicles.json; parts-list.php
+                      answers an object holding the part types, or with --parts-array a bare array.
 """
 import json
 import os
@@ -66,8 +67,44 @@ class Messaging:
         return {"ok": True}
 
 
+# A VIN's 10th character gives the model year: 1-9 are 2001-2009, the letters 2010-2030.
+VIN_YEARS = {c: 2001 + i for i, c in enumerate("123456789ABCDEFGHJKLMNPRSTVWXY")}
+
+
+class Vehicles:
+    def __init__(self, data, parts_array):
+        self.rows = data["vehicles"]
+        self.parts = data["part_types"] if parts_array else {"part_types": data["part_types"]}
+
+    def distinct(self, key, **where):
+        return sorted({r[key] for r in self.rows if all(r[k] == v for k, v in where.items())})
+
+    def trims(self, year, make, model):
+        rows = [r for r in self.rows if (r["year"], r["make"], r["base_model"]) == (year, make, model)]
+        trims = [{k: r[k] for k in ("model", "displ", "cylinders", "trany", "drive")} for r in rows]
+        return {"year": year, "make": make, "base_model": model, "available_trims": trims, "count": len(trims)}
+
+    def vin(self, vin):
+        vin = vin.strip().upper()
+        year = VIN_YEARS.get(vin[9]) if len(vin) == 17 else None
+        rows = [r for r in self.rows if year and r["year"] == str(year) and vin.startswith(r["vin_prefix"])]
+        if not rows:
+            return {"vin": vin, "error": "The VIN could not be decoded"}
+        r = rows[0]
+        return {
+            "vin": vin,
+            "decoded": {"year": r["year"], "make": r["make"], "model": r["base_model"],
+                        "engine_liters": float(r["displ"]) if r["displ"] else None, "cylinders": r["cylinders"],
+                        "transmission_style": r["trany"], "drive_type": r["drive"]},
+            "compatibility_match": {k: r[k] for k in ("year", "make", "displ", "cylinders", "trany", "drive", "fuelType", "VClass")}
+                                   | {"model": r["model"]},
+            "total_vehicle_variants_found": len(rows),
+        }
+
+
 class Handler(BaseHTTPRequestHandler):
     messaging = None
+    vehicles = None
 
     def log_message(self, fmt, *args):
         pass
@@ -94,6 +131,17 @@ class Handler(BaseHTTPRequestHandler):
                     return self.reply(400, {"error": "since must be a number"})
                 return self.reply(200, m.get_messages(q["user"], since))
             return self.reply(200, m.get_members(q.get("q", "")))
+        v = self.vehicles
+        routes = {
+            "/cars_api/api/years.php": lambda: v.distinct("year"),
+            "/cars_api/api/makes.php": lambda: v.distinct("make", year=q.get("year")),
+            "/cars_api/api/models.php": lambda: v.distinct("base_model", year=q.get("year"), make=q.get("make")),
+            "/cars_api/api/trims.php": lambda: v.trims(q.get("year"), q.get("make"), q.get("model")),
+            "/cars_api/api/vin.php": lambda: v.vin(q.get("vin", "")),
+            "/cars_api/api/parts-list.php": lambda: v.parts,
+        }
+        if url.path in routes:
+            return self.reply(200, routes[url.path]())
         self.reply(404, {"error": "not found"})
 
     def do_POST(self):
@@ -106,8 +154,10 @@ class Handler(BaseHTTPRequestHandler):
 
 
 def main():
-    port = int(sys.argv[1]) if len(sys.argv) > 1 else 5080
+    args = [a for a in sys.argv[1:] if not a.startswith("--")]
+    port = int(args[0]) if args else 5080
     Handler.messaging = Messaging(load("messaging.json"))
+    Handler.vehicles = Vehicles(load("vehicles.json"), "--parts-array" in sys.argv)
     server = ThreadingHTTPServer(("127.0.0.1", port), Handler)
     print(f"listening on 127.0.0.1:{port}", flush=True)
     server.serve_forever()

@@ -13,7 +13,7 @@ namespace WelveFen.Services
     public class VehicleApiClient : IDisposable
     {
         private readonly HttpClient _http;
-        private const string BaseUrl = "https://vehicles.example/cars_api/api";
+        private readonly string BaseUrl = Environment.GetEnvironmentVariable("WELVEFEN_VEHICLE_API_URL") ?? "https://vehicles.example/cars_api/api";
 
         public VehicleApiClient()
         {

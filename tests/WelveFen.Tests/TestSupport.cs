@@ -11,7 +11,9 @@ using Xunit;
 namespace WelveFen.Tests
 {
     /// <summary>
-    /// Each test gets its own store and UI settings file in a new temporary folder.
+    /// Each test gets its own store and UI settings file in a new temporary folder. Tests stay
+    /// synchronous, so that xunit runs them all on one thread: Mono's WinForms posts every await
+    /// of the forms back to the first thread that used it.
     /// </summary>
     public abstract class StoreTest : IDisposable
     {
@@ -110,7 +112,7 @@ namespace WelveFen.Tests
         private readonly Process _process;
         public readonly int Port;
 
-        public StubServer()
+        public StubServer(string options = "")
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -119,7 +121,7 @@ namespace WelveFen.Tests
 
             var dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "stubs", "server.py"))) dir = Path.GetDirectoryName(dir)!;
-            _process = Process.Start(new ProcessStartInfo("python3", $"\"{Path.Combine(dir, "stubs", "server.py")}\" {Port}")
+            _process = Process.Start(new ProcessStartInfo("python3", $"\"{Path.Combine(dir, "stubs", "server.py")}\" {Port} {options}")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
