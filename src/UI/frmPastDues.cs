@@ -90,10 +90,9 @@ namespace WelveFen.UI
 
         private static bool IsOverDue(DateTime invoiceDate)
         {
-            // An invoice counts as overdue only from day 46 on. For one dated day 0, the limit is
-            // day 45, and only a later day passes. Callers pass Date so the time of day does not
-            // matter.
-            return DateTime.Today > invoiceDate.AddDays(45);
+            // An invoice counts as overdue from day 45 on, the day that the refusal names. Callers
+            // pass Date so the time of day does not matter.
+            return DateTime.Today >= invoiceDate.AddDays(45);
         }
 
         private void control_KeyPress(object sender, KeyPressEventArgs e)
@@ -228,9 +227,9 @@ namespace WelveFen.UI
                 var row = _rows[i];
                 var idx = i + 1;
 
-                // In a custom format, "/" becomes the current culture's date separator, so the
-                // text depends on the machine's regional settings.
-                string dateStr = row.Date.Value.ToString("MM/dd/yyyy");
+                // The invariant culture keeps "/" as the separator, whatever the machine's
+                // regional settings.
+                string dateStr = row.Date.Value.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 // An unticked picker still holds a Value, so it is blanked here. Otherwise a date
                 // the user never chose would be sent.
                 if (row.Date.ShowCheckBox && !row.Date.Checked)

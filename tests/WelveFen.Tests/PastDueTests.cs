@@ -34,19 +34,45 @@ namespace WelveFen.Tests
                 .Where(m => m.msgfrom == "YARD1").Select(m => m.msg).ToList();
 
         [Fact]
-        public void ANoticeArrivesAtPduesAsTheFormsXml()
+        public void ANoticeOf45DaysArrivesAtPduesAsTheFormsXmlWhateverTheCulture()
         {
-            var date = DateTime.Today.AddDays(-60);
+            var date = DateTime.Today.AddDays(-45);
             var form = Fill(date);
-            Ui.Click(form, "btnSend");
-            Ui.Pump(() => form.IsDisposed);
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Ui.Modal(() => Ui.Click(form, "btnSend"));
+                Ui.Pump(() => form.IsDisposed);
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
 
             Assert.Equal(new[]
             {
-                "<PastDue><Item1><YardCode>YARD2 </YardCode><TransactionDate>" + date.ToString("MM/dd/yyyy") + " </TransactionDate>" +
+                "<PastDue><Item1><YardCode>YARD2 </YardCode><TransactionDate>" + $"{date.Month:00}/{date.Day:00}/{date.Year}" + " </TransactionDate>" +
                 "<InvoiceNumber>INV1</InvoiceNumber><PoNumber>PO1</PoNumber><PartDescription>Door</PartDescription>" +
                 "<OrderBy>Sam</OrderBy><Price>120</Price><Comment>Please pay</Comment></Item1></PastDue>"
             }, NoticesAtPdues());
+        }
+
+        [Fact]
+        public void ANoticeOf44DaysIsRefusedAndNotSent()
+        {
+            using var form = Fill(DateTime.Today.AddDays(-44));
+            string? refusal = null;
+
+            Ui.Modal(() => Ui.Click(form, "btnSend"), () =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Text == "Past Dues");
+                if (box == null) return false;
+                refusal = box.Text;
+                box.Close();
+                return true;
+            });
+
+            Assert.Equal("Past Dues", refusal);
+            Assert.False(form.IsDisposed);
+            Assert.Empty(NoticesAtPdues());
         }
     }
 }
