@@ -84,6 +84,24 @@ namespace WelveFen.Tests
         }
 
         [Fact]
+        public void ALinkWithoutSchemeOpensInTheWebView()
+        {
+            using var form = Open(ReviewMode.Review);
+            string? title = null;
+
+            Ui.Modal(() => Ui.Call(form, "rtbMessages_LinkClicked", null, new LinkClickedEventArgs("example.com/parts")), () =>
+            {
+                var view = Ui.Open<frmWebView>();
+                if (view == null) return false;
+                title = view.Text;
+                view.Close();
+                return true;
+            });
+
+            Assert.Equal("Link", title);
+        }
+
+        [Fact]
         public void LayoutIsKeptAcrossOpenings()
         {
             using (var form = Open(ReviewMode.Review))
