@@ -13,8 +13,8 @@ namespace WelveFen.Models
         public FontStyle FontStyle { get; set; } = FontStyle.Regular;
         public int ForeColorArgb { get; set; } = Color.Black.ToArgb();
         public int BackColorArgb { get; set; } = Color.White.ToArgb();
-        public int HeaderForeColorArgb { get; set; } = Color.White.ToArgb();
-        public int HeaderBackColorArgb { get; set; } = Color.SteelBlue.ToArgb();
+        public int HeaderForeColorArgb { get; set; } = Color.Navy.ToArgb();
+        public int HeaderBackColorArgb { get; set; } = Color.LightSteelBlue.ToArgb();
         public bool SoundEnabled { get; set; } = true;
         public List<string> IgnoredIncomingCodes { get; set; } = new();
 
