@@ -31,6 +31,7 @@ namespace WelveFen.UI
 
             Load += frmMain_Load;
             _pollTimer.Tick += async (s, e) => await FetchMessagesAsync();
+            _pollTimer.Start();
             FormClosed += (s, e) => _pollTimer.Dispose();
         }
 
@@ -40,7 +41,6 @@ namespace WelveFen.UI
             var members = await _api.GetMembersAsync(_settings.Code, _settings.AuthKey);
             if (members?.members != null) _db.SaveMembers(members.members);
             await FetchMessagesAsync();
-            _pollTimer.Start();
         }
 
         /// <summary>

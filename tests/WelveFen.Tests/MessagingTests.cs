@@ -52,6 +52,20 @@ namespace WelveFen.Tests
         }
 
         [Fact]
+        public void AFailedFetchChangesNothing()
+        {
+            Settings.AuthKey = "wrong";
+            using var main = new frmMain(Db, Settings, SettingsPath);
+            main.Show();
+            var fetch = (Task)Ui.Call(main, "FetchMessagesAsync")!;
+            Ui.Pump(() => fetch.IsCompleted);
+
+            Assert.Equal(0, Settings.LastOID);
+            Assert.False(File.Exists(SettingsPath));
+            Assert.Empty(Db.GetAllMessages(false, false));
+        }
+
+        [Fact]
         public void AReplyIsSentReceivedAndListedInDirectMode()
         {
             using var main = OpenMain();

@@ -51,6 +51,16 @@ namespace WelveFen.Tests
         }
 
         [Fact]
+        public void IgnoredSendersAreLeftOutOfEveryCount()
+        {
+            UiSettingsService.Save(new UiSettingsModel { IgnoredIncomingCodes = { "oth" } });
+            using var form = Open(ReviewMode.Review);
+
+            Assert.Equal(new long[] { 1, 3, 5 }, Ui.Get<List<MessageModel>>(form, "_messages").Select(m => m.oid));
+            Assert.Equal("Messages: 3 (3 shown)", Ui.Get<Label>(form, "lblSearchInfo").Text);
+        }
+
+        [Fact]
         public void ReopeningShowsTheLastViewedMessageWithItsSender()
         {
             using (var form = Open(ReviewMode.Direct))
