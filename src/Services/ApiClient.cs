@@ -32,30 +32,24 @@ namespace WelveFen.Services
             return GetAsync<MembersResponse>($"{BaseUrl}/members.php?user={Uri.EscapeDataString(code)}&key={Uri.EscapeDataString(authKey)}&q={Uri.EscapeDataString(q)}");
         }
 
-        public async Task<SendResponse?> SendMessageAsync(string code, string authKey, string to, string body)
+        public Task<SendResponse?> SendMessageAsync(string code, string authKey, string to, string body)
         {
-            try
+            return ReadAsync<SendResponse>(() => _http.PostAsync($"{BaseUrl}/send.php", new FormUrlEncodedContent(new Dictionary<string, string>
             {
-                var form = new FormUrlEncodedContent(new Dictionary<string, string>
-                {
-                    ["user"] = code,
-                    ["key"] = authKey,
-                    ["to"] = to,
-                    ["msg"] = body
-                });
-                var response = await _http.PostAsync($"{BaseUrl}/send.php", form);
-                if (!response.IsSuccessStatusCode) return null;
-                var json = await response.Content.ReadAsStringAsync();
-                return JsonSerializer.Deserialize<SendResponse>(json, JsonOptions);
-            }
-            catch { return null; }
+                ["user"] = code,
+                ["key"] = authKey,
+                ["to"] = to,
+                ["msg"] = body
+            })));
         }
 
-        private async Task<T?> GetAsync<T>(string url) where T : class
+        private Task<T?> GetAsync<T>(string url) where T : class => ReadAsync<T>(() => _http.GetAsync(url));
+
+        private static async Task<T?> ReadAsync<T>(Func<Task<HttpResponseMessage>> request) where T : class
         {
             try
             {
-                var response = await _http.GetAsync(url);
+                var response = await request();
                 if (!response.IsSuccessStatusCode) return null;
                 var json = await response.Content.ReadAsStringAsync();
                 return JsonSerializer.Deserialize<T>(json, JsonOptions);

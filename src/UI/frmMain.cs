@@ -110,13 +110,13 @@ namespace WelveFen.UI
 
         private void btnOptions_Click(object? sender, EventArgs e)
         {
-            using var options = new frmOptionsSetup(UiSettingsService.Load());
+            var saved = UiSettingsService.Load();
+            using var options = new frmOptionsSetup(saved);
             if (options.ShowDialog(this) != DialogResult.OK) return;
 
             // The dialog's copy lacks the last-viewed positions and window layouts, so the saved
             // ones are kept.
             var updated = options.UpdatedSettings;
-            var saved = UiSettingsService.Load();
             updated.LastViewedOids = saved.LastViewedOids;
             updated.FormLayouts = saved.FormLayouts;
             UiSettingsService.Save(updated);
