@@ -9,12 +9,7 @@ namespace WelveFen.Tests
 {
     public class MessagingTests : StoreTest
     {
-        public MessagingTests()
-        {
-            StartStub();
-            Settings.Code = "YARD1";
-            Settings.AuthKey = "yard1-key";
-        }
+        public MessagingTests() => StartStub();
 
         private string SettingsPath => Path.Combine(Dir, "settings.json");
 

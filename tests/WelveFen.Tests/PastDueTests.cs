@@ -7,12 +7,7 @@ namespace WelveFen.Tests
 {
     public class PastDueTests : StoreTest
     {
-        public PastDueTests()
-        {
-            StartStub();
-            Settings.Code = "YARD1";
-            Settings.AuthKey = "yard1-key";
-        }
+        public PastDueTests() => StartStub();
 
         private frmPastDues Fill(DateTime invoiceDate)
         {

@@ -35,9 +35,15 @@ namespace WelveFen.Tests
         private StubServer? _stub;
 
         /// <summary>
-        /// Starts the server stand-in for this test and points the program's settings at it.
+        /// Starts the server stand-in for this test, points the program's settings at it and signs
+        /// in as its seeded member YARD1.
         /// </summary>
-        protected StubServer StartStub() => _stub = new StubServer();
+        protected void StartStub()
+        {
+            _stub = new StubServer();
+            Settings.Code = "YARD1";
+            Settings.AuthKey = "yard1-key";
+        }
 
         public void Dispose()
         {
