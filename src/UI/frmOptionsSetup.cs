@@ -23,9 +23,10 @@ public partial class frmOptionsSetup : Form
 
     private void btnChooseFontFore_Click(object sender, EventArgs e)
     {
+        using var initialFont = new Font(_workingSettings.FontName, _workingSettings.FontSize, _workingSettings.FontStyle);
         using var fontDialog = new FontDialog
         {
-            Font = new Font(_workingSettings.FontName, _workingSettings.FontSize, _workingSettings.FontStyle)
+            Font = initialFont
         };
 
         // Font and colour are committed together: cancelling either dialog discards both choices.
@@ -147,6 +148,9 @@ public partial class frmOptionsSetup : Form
         var headerForeColor = Color.FromArgb(_workingSettings.HeaderForeColorArgb);
         var headerBackColor = Color.FromArgb(_workingSettings.HeaderBackColorArgb);
 
+        var oldHeaderFont = lblPreviewHeader.Font;
+        var oldBodyFont = lblPreviewBody.Font;
+
         pnlPreview.BackColor = backColor;
         lblPreviewHeader.Font = headerFont;
         lblPreviewHeader.ForeColor = headerForeColor;
@@ -155,6 +159,9 @@ public partial class frmOptionsSetup : Form
         lblPreviewBody.ForeColor = bodyColor;
         // The body label uses the panel colour so it blends into the preview background.
         lblPreviewBody.BackColor = backColor;
+        // The replaced fonts are released, except the form's own font, which the labels start on.
+        if (oldHeaderFont != Font) oldHeaderFont.Dispose();
+        if (oldBodyFont != Font) oldBodyFont.Dispose();
     }
 
     private static string GetColorLabel(Color color)

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Security;
 using System.Text;
 using System.Windows.Forms;
 using WelveFen.Data;
@@ -236,15 +237,16 @@ namespace WelveFen.UI
                     dateStr = string.Empty;
 
                 sb.Append($"<Item{idx}>");
-                sb.Append($"<YardCode>{toCode} </YardCode>");
+                // Typed text is escaped, so <, >, & and quotes stay text inside their element.
+                sb.Append($"<YardCode>{SecurityElement.Escape(toCode)} </YardCode>");
                 sb.Append($"<TransactionDate>{dateStr} </TransactionDate>");
-                sb.Append($"<InvoiceNumber>{row.InvoiceNo.Text.Trim()}</InvoiceNumber>");
-                sb.Append($"<PoNumber>{row.PONo.Text.Trim()}</PoNumber>");
-                sb.Append($"<PartDescription>{row.PartDesc.Text.Trim()}</PartDescription>");
-                sb.Append($"<OrderBy>{row.OrderedBy.Text.Trim()}</OrderBy>");
-                sb.Append($"<Price>{row.Price.Text.Trim()}</Price>");
+                sb.Append($"<InvoiceNumber>{SecurityElement.Escape(row.InvoiceNo.Text.Trim())}</InvoiceNumber>");
+                sb.Append($"<PoNumber>{SecurityElement.Escape(row.PONo.Text.Trim())}</PoNumber>");
+                sb.Append($"<PartDescription>{SecurityElement.Escape(row.PartDesc.Text.Trim())}</PartDescription>");
+                sb.Append($"<OrderBy>{SecurityElement.Escape(row.OrderedBy.Text.Trim())}</OrderBy>");
+                sb.Append($"<Price>{SecurityElement.Escape(row.Price.Text.Trim())}</Price>");
                 // The single comment is repeated inside every item.
-                sb.Append($"<Comment>{comment}</Comment>");
+                sb.Append($"<Comment>{SecurityElement.Escape(comment)}</Comment>");
                 sb.Append($"</Item{idx}>");
 
                 // Rows are emitted up to the last one before the first blank price. Item1 is

@@ -51,6 +51,20 @@ namespace WelveFen.Tests
         }
 
         [Fact]
+        public void MarkupTypedInAFieldArrivesAsTextOfItsElement()
+        {
+            var form = Fill(DateTime.Today.AddDays(-50));
+            Ui.Get<TextBox>(form, "txtPartDescip1").Text = "Door & <hinge>";
+            Ui.Get<RichTextBox>(form, "txtComments").Text = "Pay <now>";
+            Ui.Modal(() => Ui.Click(form, "btnSend"));
+            Ui.Pump(() => form.IsDisposed);
+
+            var item = System.Xml.Linq.XElement.Parse(NoticesAtPdues().Single()).Element("Item1")!;
+            Assert.Equal("Door & <hinge>", (string?)item.Element("PartDescription"));
+            Assert.Equal("Pay <now>", (string?)item.Element("Comment"));
+        }
+
+        [Fact]
         public void ANoticeOf44DaysIsRefusedAndNotSent()
         {
             using var form = Fill(DateTime.Today.AddDays(-44));
