@@ -1,27 +1,27 @@
 namespace WelveFen.Models;
 
 /// <summary>
-/// Review flow mode - determines how invoices are processed and sent
+/// Review mode - determines which stored messages a review window lists
 /// </summary>
 public enum ReviewMode
 {
     /// <summary>
-    /// Standard review: Submit → SAT → Review → Send
+    /// All messages
     /// </summary>
     Review = 0,
 
     /// <summary>
-    /// Direct from SAT: Submit → SAT → Auto-send (no confirmation)
+    /// Messages sent by or to this yard's code, none from or to SYS
     /// </summary>
     Direct = 1,
 
     /// <summary>
-    /// Send immediately: Submit → SAT → Confirmation email (no wait)
+    /// Unread messages to this yard's code, none from or to SYS (the "Inbox (Unread)" button)
     /// </summary>
     Send = 2,
 
     /// <summary>
-    /// Flagged report: Review only unmatched sales invoices by date range for discrepancy detection
+    /// Flagged messages
     /// </summary>
     Flagged = 3
 }
