@@ -1,5 +1,3 @@
-using System.Security.Cryptography;
-
 namespace WelveFen.Models
 {
     /// <summary>
@@ -10,6 +8,5 @@ namespace WelveFen.Models
         public string Code { get; set; } = "";
         public string AuthKey { get; set; } = "";
         public long LastOID { get; set; } = 0;
-
     }
 }

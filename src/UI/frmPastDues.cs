@@ -134,30 +134,30 @@ namespace WelveFen.UI
 
             // The four checks do not stop early, so every missing field is highlighted at once
             // before the single warning.
-            bool isRequired = true;
+            bool requiredFilled = true;
 
             if (string.IsNullOrWhiteSpace(txtInvoiceNo1.Text))
             {
                 txtInvoiceNo1.BackColor = Color.Yellow;
-                isRequired = false;
+                requiredFilled = false;
             }
             if (string.IsNullOrWhiteSpace(txtPartDescip1.Text))
             {
                 txtPartDescip1.BackColor = Color.Yellow;
-                isRequired = false;
+                requiredFilled = false;
             }
             if (string.IsNullOrWhiteSpace(txtOrdered1.Text))
             {
                 txtOrdered1.BackColor = Color.Yellow;
-                isRequired = false;
+                requiredFilled = false;
             }
             if (string.IsNullOrWhiteSpace(txtPrice1.Text))
             {
                 txtPrice1.BackColor = Color.Yellow;
-                isRequired = false;
+                requiredFilled = false;
             }
 
-            if (!isRequired)
+            if (!requiredFilled)
             {
                 MessageBox.Show(this, "There are required fields in the form!", "Past Dues",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
